@@ -243,7 +243,7 @@ namespace BriraTro.DAL.weixin
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("SELECT * FROM ( ");
 			strSql.Append(" SELECT ROW_NUMBER() OVER (");
-			if (!string.IsNullOrEmpty(orderby.Trim()))
+			if (orderby.Trim() != "")
 			{
 				strSql.Append("order by T." + orderby );
 			}
@@ -252,7 +252,7 @@ namespace BriraTro.DAL.weixin
 				strSql.Append("order by T.id desc");
 			}
 			strSql.Append(")AS Row, T.*  from wx_recdoctor T ");
-			if (!string.IsNullOrEmpty(strWhere.Trim()))
+			if (strWhere.Trim() != "")
 			{
 				strSql.Append(" WHERE " + strWhere);
 			}
