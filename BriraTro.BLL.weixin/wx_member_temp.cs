@@ -13,20 +13,20 @@ namespace BriraTro.BLL.weixin
 		public wx_member_temp()
 		{}
 		
-		 public int Add(string openid_, string name_, string mobile_, string department_) 
+		 public int Add(string openid, string name, string mobile, string department) 
         {
-           string s = " name='" + (name_ ?? string.Empty).Replace("'", "''") + "' and mobile='" + (mobile_ ?? string.Empty).Replace("'", "''") + "'";
+           string strWhere = " name='" + (name ?? string.Empty).Replace("'", "''") + "' and mobile='" + (mobile ?? string.Empty).Replace("'", "''") + "'";
            
-            DataSet ds = dal.GetList(s);
+            DataSet ds = dal.GetList(strWhere);
             
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 return -2;
 
             BriraTro.Model.weixin.wx_member_temp model = new BriraTro.Model.weixin.wx_member_temp();
-            model.Openid = openid_;
-            model.Name = name_;
-            model.Mobile = mobile_;
-            model.Department = department_;
+            model.Openid = openid;
+            model.Name = name;
+            model.Mobile = mobile;
+            model.Department = department;
             model.Datecreated = DateTime.Now;
 
             if (dal.Add(model) > 0)

@@ -124,19 +124,19 @@ namespace BriraTro.BLL.weixin
 		/// <summary>
 		/// 分页获取数据列表
 		/// </summary>
-		public DataSet GetListByPage(int page_, int size_, int wid_, string keyword_, int pid_, ref int totalCount_)
+		public DataSet GetListByPage(int page, int size, int wid, string keyword, int pid, ref int totalCount)
         {
 
-            string strWhere = " wid=" + wid_ + " and pid=" + pid_;
-            if (!string.IsNullOrEmpty(keyword_))
-                strWhere += " and title like '%" + keyword_.Replace("'", "''") + "%'";
+            string strWhere = " wid=" + wid + " and pid=" + pid;
+            if (!string.IsNullOrEmpty(keyword))
+                strWhere += " and title like '%" + keyword.Replace("'", "''") + "%'";
 
             string orderby = " sort_order asc, id desc";
 
-            totalCount_ =  dal.GetRecordCount(strWhere);
+            totalCount =  dal.GetRecordCount(strWhere);
 
-            int startIndex = (page_ - 1) * size_ + 1;
-            int endIndex = page_ * size_;
+            int startIndex = (page - 1) * size + 1;
+            int endIndex = page * size;
 
             return dal.GetListByPage(strWhere, orderby, startIndex, endIndex);
         }

@@ -55,8 +55,8 @@ namespace BriraTro.DAL.weixin
             parameters[4].Value = model.IDCardNo;
             parameters[5].Value = model.Phone;
             parameters[6].Value = model.CreatedDate;
-            int num = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }

@@ -52,13 +52,13 @@ namespace BriraTro.DAL.weixin
 		/// <summary>
 		/// 获得数据列表
 		/// </summary>
-		public DataSet GetList(string strWhere_)
+		public DataSet GetList(string strWhere)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select * from wx_member_temp ");
-            if (!string.IsNullOrEmpty(strWhere_))
+            if (!string.IsNullOrEmpty(strWhere))
 			{
-				strSql.Append(" where " +strWhere_);
+				strSql.Append(" where " +strWhere);
 			}
 			return DbHelperSQL.Query(strSql.ToString());
 		}
