@@ -85,8 +85,7 @@ namespace BriraTro.DAL.weixin
             DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                DataRow row = ds.Tables[0].Rows[0];
-                return DataRowToModel(row);
+                return DataRowToModel(ds.Tables[0].Rows[0]);
             }
             else
             {
@@ -156,8 +155,7 @@ namespace BriraTro.DAL.weixin
             {
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    BriraTro.Model.weixin.wx_MedicalExaminationReportQueryRecord model1 = DataRowToModel(row);
-                    list.Add(model1);
+                    list.Add(DataRowToModel(row));
                 }
                 return list;
             }
@@ -178,7 +176,6 @@ namespace BriraTro.DAL.weixin
                 model.CheckId = row["CheckId"] != null ? row["CheckId"].ToString() : "";
                 model.PatientName = row["PatientName"] != null ? row["PatientName"].ToString() : "";
                 model.IDCardNo = row["IDCardNo"] != null ? row["IDCardNo"].ToString() : "";
-                model.OpenId = row["OpenId"] != null ? row["OpenId"].ToString() : "";
                 model.Phone = row["Phone"] != null ? row["Phone"].ToString() : "";
 
                 if (row["Id"] != null && row["Id"].ToString() != "")

@@ -107,12 +107,10 @@ namespace BriraTro.DAL.weixin
                                         };
             parameters[0].Value = outTradeNo;
 
-			BriraTro.Model.weixin.wx_Orders model=new BriraTro.Model.weixin.wx_Orders();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables.Count>0 && ds.Tables[0].Rows.Count>0)
 			{
-				DataRow dr = ds.Tables[0].Rows[0];
-				return DataRowToModel(dr);
+				return DataRowToModel(ds.Tables[0].Rows[0]);
 			}
 			else
 			{
