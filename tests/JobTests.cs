@@ -22,14 +22,14 @@ namespace BriraTro.Tests
 	}
 
 	/// <summary>
-	/// 网页调用 BLL 的各项业务(shared/JOBS.md 的 J1-J10)
+	/// 网页调用 BLL 的各项业务
 	/// </summary>
 	public class JobTests : IClassFixture<StandInFixture>
 	{
 		static bool symptomRows;
 
 		[Fact]
-		public void J1_ExamReportQueryRecords()
+		public void ExamReportQueryRecords()
 		{
 			BLL.weixin.wx_MedicalExaminationReportQueryRecord bll = new BLL.weixin.wx_MedicalExaminationReportQueryRecord();
 			Assert.True(bll.Add(new Model.weixin.wx_MedicalExaminationReportQueryRecord { OpenId = "o1", CheckId = "C1", PatientName = "张三", ExaminationDate = new DateTime(2026, 1, 5), Phone = "13800000001", CreatedDate = new DateTime(2026, 1, 6) }));
@@ -44,13 +44,13 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J1_GetListOfOpenIdWithoutRecordsIsNull()
+		public void ExamReportListOfOpenIdWithoutRecordsIsNull()
 		{
 			Assert.Null(new BLL.weixin.wx_MedicalExaminationReportQueryRecord().GetList("nobody"));
 		}
 
 		[Fact]
-		public void J2_PaymentOrders()
+		public void PaymentOrders()
 		{
 			BLL.weixin.wx_Orders bll = new BLL.weixin.wx_Orders();
 			Assert.True(bll.CreateOrder("o2", 1, 25.50m, "T2-1", "挂号费", "内科", "H2-1", "MC2"));
@@ -74,7 +74,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J3_OrdersWithTheirAppointment()
+		public void OrdersWithTheirAppointment()
 		{
 			int appointment = Convert.ToInt32(DbHelperSQL.GetSingle("insert into wx_AppointmentOrder default values;select @@IDENTITY"));
 			BLL.weixin.wx_Orders bll = new BLL.weixin.wx_Orders();
@@ -87,7 +87,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J4_MemberTempSignUp()
+		public void MemberTempSignUp()
 		{
 			Assert.Equal(1, new BLL.weixin.wx_member_temp().Add("o4", "Li Lei", "13900000004", "ENT"));
 			DataRow row = DbHelperSQL.Query("select * from wx_member_temp where mobile='13900000004'").Tables[0].Rows[0];
@@ -96,7 +96,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J4_SameNameAndMobileIsRefused()
+		public void MemberTempSameNameAndMobileIsRefused()
 		{
 			BLL.weixin.wx_member_temp bll = new BLL.weixin.wx_member_temp();
 			Assert.Equal(1, bll.Add("o4b", "O'Neil", "13900000005", "ENT"));
@@ -105,7 +105,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J5_TradeNumberMapping()
+		public void TradeNumberMapping()
 		{
 			BLL.weixin.wx_outTradeNo bll = new BLL.weixin.wx_outTradeNo();
 			Assert.True(bll.Add(new Model.weixin.wx_outTradeNo { hisOrdNum = "H5", outTradeNo = "T5" }));
@@ -117,7 +117,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J5_FindsByHisOrdNumWhenGivenElseByOutTradeNo()
+		public void TradeNumberFindsByHisOrdNumWhenGivenElseByOutTradeNo()
 		{
 			BLL.weixin.wx_outTradeNo bll = new BLL.weixin.wx_outTradeNo();
 			bll.Add(new Model.weixin.wx_outTradeNo { hisOrdNum = "H6", outTradeNo = "T6" });
@@ -129,7 +129,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J6_SymptomGuide()
+		public void SymptomGuide()
 		{
 			SymptomRows();
 			DataTable table = Symptoms(new Dictionary<string, object> { { "@part", "head" } });
@@ -137,7 +137,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J6_EachFilterNarrowsTheRows()
+		public void SymptomGuideEachFilterNarrowsTheRows()
 		{
 			SymptomRows();
 			Dictionary<string, object> dict = new Dictionary<string, object>();
@@ -151,7 +151,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J7_RecDoctorUpkeep()
+		public void RecDoctorUpkeep()
 		{
 			BLL.weixin.wx_recdoctor bll = new BLL.weixin.wx_recdoctor();
 			int id = bll.Add(new Model.weixin.wx_recdoctor { wid = 7, pid = 0, title = "张医生", sort_order = 1 });
@@ -171,7 +171,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J8_RecDoctorLists()
+		public void RecDoctorLists()
 		{
 			BLL.weixin.wx_recdoctor bll = new BLL.weixin.wx_recdoctor();
 			bll.Add(new Model.weixin.wx_recdoctor { wid = 8, title = "Dr A", sort_order = 2 });
@@ -185,7 +185,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J8_PagingReturnsTheAskedPageAndKeywordFiltersByTitle()
+		public void RecDoctorPagingReturnsTheAskedPageAndKeywordFiltersByTitle()
 		{
 			BLL.weixin.wx_recdoctor bll = new BLL.weixin.wx_recdoctor();
 			for (int i = 1; i <= 5; i++)
@@ -204,7 +204,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J9_MessageLog()
+		public void MessageLog()
 		{
 			BLL.weixin.wx_requst_BaseData bll = new BLL.weixin.wx_requst_BaseData();
 			int text = bll.Add("text", "o9", "1700000000", "你好", "<xml>1</xml>");
@@ -219,7 +219,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J10_MessageLogUpkeep()
+		public void MessageLogUpkeep()
 		{
 			BLL.weixin.wx_requst_BaseData bll = new BLL.weixin.wx_requst_BaseData();
 			int first = bll.Add("text", "o10", "1", "a", "<xml/>");
@@ -242,7 +242,7 @@ namespace BriraTro.Tests
 		}
 
 		[Fact]
-		public void J10_DeleteListRemovesJustTheListedIds()
+		public void MessageLogDeleteListRemovesJustTheListedIds()
 		{
 			BLL.weixin.wx_requst_BaseData bll = new BLL.weixin.wx_requst_BaseData();
 			int a = bll.Add("text", "o11", "1", "a", "<xml/>");
